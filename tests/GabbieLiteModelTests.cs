@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using Contract.Common;
+using Ixtelin.Synapse3.Common;
+using Ixtelin.Synapse3.Model;
+using Xunit;
+
+namespace GabbieLite.Tests
+{
+    // ApplicationSetting is shared: the tests that set CurrentDevice share one collection, so they
+    // never run in parallel with each other.
+    [Collection("CurrentDevice")]
+    public class GabbieLiteModelTests
+    {
+        private static List<PropertyChangedExtendedEventArgs> Record(INotifyPropertyChanged model)
+        {
+            var changes = new List<PropertyChangedExtendedEventArgs>();
+            model.PropertyChanged += (sender, e) => changes.Add((PropertyChangedExtendedEventArgs)e);
+            return changes;
+        }
+
+        private static GabbieLiteModel NewModel(string deviceName)
+        {
+            ApplicationSetting.GetApplicationSettingInstance().CurrentDevice = new Device { Name = deviceName };
+            return new GabbieLiteModel();
+        }
+
+        [Fact]
+        public void NewModelTakesTheCurrentDeviceAndStartsBlank()
+        {
+            GabbieLiteModel model = NewModel("Mouse A");
+
+            Assert.Equal("Mouse A", model.DeviceName);
+            Assert.NotNull(model.SelectedProfile);
+            Assert.DoesNotContain(model.SelectedProfile, model.GetProfileList);
+            Assert.Empty(model.GetProfileList);
+            Assert.Empty(model.GabbieLiteStoredMacrosList);
+            Assert.True(model.IsRightHanded);
+            Assert.True(model.IsCallFromUI);
+            Assert.Equal(0, model.AvailableMem);
+        }
+
+        [Fact]
+        public void ConstructionThrowsWithoutACurrentDevice()
+        {
+            ApplicationSetting setting = ApplicationSetting.GetApplicationSettingInstance();
+            setting.CurrentDevice = null;
+            Assert.Throws<NullReferenceException>(() => new GabbieLiteModel());
+            setting.CurrentDevice = "not a device";
+            Assert.Throws<InvalidCastException>(() => new GabbieLiteModel());
+        }
+
+        [Fact]
+        public void SetterNotifiesOnceWithOldAndNewValueOnlyOnChange()
+        {
+            GabbieLiteModel model = NewModel("Mouse A");
+            var changes = Record(model);
+
+            model.DeviceName = "Mouse B";
+            model.DeviceName = "Mouse B";
+
+            var change = Assert.Single(changes);
+            Assert.Equal("DeviceName", change.PropertyName);
+            Assert.Equal("Mouse A", change.OldValue);
+            Assert.Equal("Mouse B", change.NewValue);
+        }
+
+        [Fact]
+        public void SwitchingDeviceProfileKeepsTheOutgoingName()
+        {
+            var profile = new GabbieLiteProfile();
+            var work = new Profile { Name = "Work" };
+            var gaming = new Profile { Name = "Gaming" };
+            profile.DeviceProfile = work;
+            var changes = Record(profile);
+
+            profile.DeviceProfile = gaming;
+
+            Assert.Equal("Work", profile.ProfileNameLocal);
+            var change = Assert.Single(changes);
+            Assert.Equal("DeviceProfile", change.PropertyName);
+            Assert.Same(work, change.OldValue);
+            Assert.Same(gaming, change.NewValue);
+        }
+
+        [Fact]
+        public void StoredMacroIsKeptAndNotifies()
+        {
+            GabbieLiteModel model = NewModel("Mouse A");
+            var macro = new GabbieLiteStoredMacros { MacroName = "Burst", RequiredMem = 512 };
+            macro.ProfileNames.Add("Work");
+            model.GabbieLiteStoredMacrosList.Add(macro);
+            model.AvailableMem = 256;
+            var changes = Record(macro);
+
+            macro.IsSupported = macro.RequiredMem <= model.AvailableMem;
+
+            Assert.Same(macro, Assert.Single(model.GabbieLiteStoredMacrosList));
+            Assert.Equal(new[] { "Work" }, macro.ProfileNames);
+            var change = Assert.Single(changes);
+            Assert.Equal("IsSupported", change.PropertyName);
+            Assert.Equal(true, change.OldValue);
+            Assert.Equal(false, change.NewValue);
+        }
+    }
+}
