@@ -352,7 +352,7 @@ namespace Ixtelin.Synapse3.Model
                 // resolved two levels up from the executing assembly's path: the first ".." drops
                 // the assembly file name, the second climbs to its parent folder. For an assembly
                 // at C:\App\bin\x.dll the file read is C:\App\ButtonAssignmentList_GabbieLite.txt.
-                String mousePropFilePath = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.Reflection.Assembly.GetExecutingAssembly().Location, @"..\..\")).TrimEnd('\\') + "/ButtonAssignmentList_GabbieLite.txt";
+                String mousePropFilePath = System.IO.Path.GetFullPath(System.IO.Path.Combine(System.Reflection.Assembly.GetExecutingAssembly().Location, "..", "..")).TrimEnd('\\') + "/ButtonAssignmentList_GabbieLite.txt";
                 using (System.IO.StreamReader mousePropReader = new System.IO.StreamReader(mousePropFilePath))
                 {
                     string mousePropJSON = mousePropReader.ReadToEnd();

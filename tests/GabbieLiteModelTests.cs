@@ -103,5 +103,27 @@ namespace GabbieLite.Tests
             Assert.Equal(true, change.OldValue);
             Assert.Equal(false, change.NewValue);
         }
+
+        [Fact]
+        public void NewProfileReadsTheShippedButtonListIntoItsOwnModels()
+        {
+            string shipped = System.IO.File.ReadAllText(System.IO.Path.Combine(AppContext.BaseDirectory, "..", "ButtonAssignmentList_GabbieLite.txt"));
+            int groups = Newtonsoft.Json.Linq.JArray.Parse(shipped).Count;
+
+            var first = new GabbieLiteProfile();
+            var second = new GabbieLiteProfile();
+
+            Assert.NotEqual(0, groups);
+            Assert.Equal(groups, first.GetSetButtonGroup.Count);
+            Assert.NotSame(first.GetSetButtonGroup, second.GetSetButtonGroup);
+            Assert.NotSame(first.GetSetDockedChargingEffect, second.GetSetDockedChargingEffect);
+            Assert.NotSame(first.GetSetBlinkScrollWheelLight, second.GetSetBlinkScrollWheelLight);
+            Assert.NotSame(first.GetSensitivity, second.GetSensitivity);
+            Assert.NotSame(first.GetSensitivityAccelaration, second.GetSensitivityAccelaration);
+            Assert.NotSame(first.GetSensitivityPollingRate, second.GetSensitivityPollingRate);
+            Assert.NotSame(first.GetLighting, second.GetLighting);
+            Assert.NotSame(first.GetBrightness, second.GetBrightness);
+            Assert.NotSame(first.DeviceProfile, second.DeviceProfile);
+        }
     }
 }
