@@ -20,6 +20,14 @@ namespace GabbieLite.Tests
             return changes;
         }
 
+        private static void AssertOnlyChange(List<PropertyChangedExtendedEventArgs> changes, string name, object oldValue, object newValue)
+        {
+            var change = Assert.Single(changes);
+            Assert.Equal(name, change.PropertyName);
+            Assert.Equal(oldValue, change.OldValue);
+            Assert.Equal(newValue, change.NewValue);
+        }
+
         private static GabbieLiteModel NewModel(string deviceName)
         {
             ApplicationSetting.GetApplicationSettingInstance().CurrentDevice = new Device { Name = deviceName };
@@ -60,10 +68,7 @@ namespace GabbieLite.Tests
             model.DeviceName = "Mouse B";
             model.DeviceName = "Mouse B";
 
-            var change = Assert.Single(changes);
-            Assert.Equal("DeviceName", change.PropertyName);
-            Assert.Equal("Mouse A", change.OldValue);
-            Assert.Equal("Mouse B", change.NewValue);
+            AssertOnlyChange(changes, "DeviceName", "Mouse A", "Mouse B");
         }
 
         [Fact]
@@ -78,10 +83,7 @@ namespace GabbieLite.Tests
             profile.DeviceProfile = gaming;
 
             Assert.Equal("Work", profile.ProfileNameLocal);
-            var change = Assert.Single(changes);
-            Assert.Equal("DeviceProfile", change.PropertyName);
-            Assert.Same(work, change.OldValue);
-            Assert.Same(gaming, change.NewValue);
+            AssertOnlyChange(changes, "DeviceProfile", work, gaming);
         }
 
         [Fact]
@@ -98,10 +100,7 @@ namespace GabbieLite.Tests
 
             Assert.Same(macro, Assert.Single(model.GabbieLiteStoredMacrosList));
             Assert.Equal(new[] { "Work" }, macro.ProfileNames);
-            var change = Assert.Single(changes);
-            Assert.Equal("IsSupported", change.PropertyName);
-            Assert.Equal(true, change.OldValue);
-            Assert.Equal(false, change.NewValue);
+            AssertOnlyChange(changes, "IsSupported", true, false);
         }
 
         [Fact]
